@@ -163,7 +163,7 @@ public class GameController : MonoBehaviour
         cruiseShip.GetComponent<RCCCarControllerV2>().enabled = false;
         // x = 0 is the on-screen spot, and ResumeBtnUp moves the dialog back out to x = 10.
         iTween.MoveTo(GameObject.Find("PauseDialog"), iTween.Hash("x", 0.0f, "easeType", iTween.EaseType.easeInBack, "time", 0.5f, "isLocal", true, "oncomplete", "EnableTimeScale", "oncompletetarget", this.gameObject));
-        AdsController.ShowAdmobInterstitial();
+        AdsHandler.Instance.ShowAdmobInterstitial();
     }
 
     /// <summary>
@@ -456,7 +456,7 @@ public class GameController : MonoBehaviour
             // Finishing level 3 writes "LEVEL_4_LOCKED" = false.
             PlayerPrefsX.SetBool("LEVEL_" + (GameManager.Instance.i_CurrentLevel + 1) + "_LOCKED", false);
         }
-        AdsController.showChartboost();
+        AdsHandler.Instance.ShowChartboost();
     }
 
     /// <summary>

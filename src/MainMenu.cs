@@ -15,6 +15,12 @@ public class MainMenu : MonoBehaviour
 		truck_num=1;
 		current_Screen=1;
 		tween_Speed=150;
+		// The game starts on this menu, so the ads start here, once a run.
+		if(!AdsHandler.Instance.FirstTimeFlag)
+		{
+			AdsHandler.Instance.FirstTimeFlag=true;
+			AdsHandler.Instance.InitializeAds();
+		}
 
 		// Background draws at 0, menu buttons above it at 1, and quit dialog parts above both at
 		// 3.
