@@ -22,7 +22,7 @@ public class Boatmovement : MonoBehaviour {
 		iTween.MoveTo(boats[0], iTween.Hash("speed", 2f, "path", iTweenPath.GetPath("move") ,"easetype", iTween.EaseType.linear,"loopstyle", iTween.LoopType.pingPong));
 		iTween.MoveTo(boats[1], iTween.Hash("speed", 2f, "path", iTweenPath.GetPath("move1") , "easetype", iTween.EaseType.linear, "loopstyle", iTween.LoopType.pingPong));
 		iTween.MoveTo(boats[2], iTween.Hash("speed", 2f, "path", iTweenPath.GetPath("move2") , "easetype", iTween.EaseType.linear, "loopstyle", iTween.LoopType.pingPong));
-		iTween.MoveTo(boats[2], iTween.Hash("speed", 2f, "path", iTweenPath.GetPath("move2") , "easetype", iTween.EaseType.linear, "loopstyle", iTween.LoopType.pingPong));
+		iTween.MoveTo(boats[3], iTween.Hash("speed", 2f, "path", iTweenPath.GetPath("move3") , "easetype", iTween.EaseType.linear, "loopstyle", iTween.LoopType.pingPong));
 		iTween.MoveTo(boats[4], iTween.Hash("speed", 2f, "path", iTweenPath.GetPath("move4") , "easetype", iTween.EaseType.linear, "loopstyle", iTween.LoopType.pingPong));
 		iTween.MoveTo(boats[5], iTween.Hash("speed", 2f, "path", iTweenPath.GetPath("move5") , "easetype", iTween.EaseType.linear, "loopstyle", iTween.LoopType.pingPong));
 		iTween.MoveTo(boats[6], iTween.Hash("speed", 2f, "path", iTweenPath.GetPath("move6") , "easetype", iTween.EaseType.linear, "loopstyle", iTween.LoopType.pingPong));

@@ -466,6 +466,7 @@ public class GameController : MonoBehaviour
     {
         GameManager.Instance.i_GameMode = 2;
         Application.LoadLevel(2);
+        DisableTimeScale();
     }
 
     /// <summary>
