@@ -78,7 +78,7 @@ namespace UnityEngine
 
 		static List<MonoBehaviour> Behaviours () => objects.SelectMany (o => o.components).OfType<MonoBehaviour> ().ToList ();
 
-		/// <summary>Starts the behaviours not started yet, so a scene's start before its first input.</summary>
+		/// <summary>Starts the behaviours not started yet, so a loaded scene starts before its first input.</summary>
 		static void StartBehaviours ()
 		{
 			foreach (var b in Behaviours ().Where (b => !b.started && b.Live ())) {

@@ -84,13 +84,14 @@ public class TrackTests
 	}
 
 	[Fact]
-	public void NextLevelBriefsAndPlaysEachLevelInTurnUpToTheGameCompleteDialog ()
+	public void EachLevelCompletesAfterItsCutsceneAndTheNextIsBriefedAndPlayedUpToTheGameCompleteDialog ()
 	{
 		string output = Play (Level1);
 		for (int level = 1; level <= 7; level++) {
-			output = Then ("hit Collider" + level, "wait 11", "tap NextLevelBtnUp", "wait 1", "show LevelCompleteDialog", "show BgMission", "show Level" + (level + 1),
+			output = Then ("hit Collider" + level, "wait 4", "show LevelCompleteDialog", "wait 7", "tap NextLevelBtnUp", "wait 1", "show LevelCompleteDialog", "show BgMission", "show Level" + (level + 1),
 				"tap okbtn", "wait 1", "show CurrentMission");
-			Assert.Equal ("-8", X (Shown (output, "LevelCompleteDialog").Last ()));
+			var dialog = Shown (output, "LevelCompleteDialog").TakeLast (2).Select (X);
+			Assert.Equal (new[] { level == 4 || level == 5 || level == 7 ? "-8" : "0", "-8" }, dialog);
 			Assert.EndsWith ("sprite Lvl" + (level + 1), Shown (output, "BgMission").Last ());
 			Assert.StartsWith ("Level" + (level + 1) + " active", Shown (output, "Level" + (level + 1)).Last ());
 			Assert.Equal ("-15", X (Shown (output, "CurrentMission").Last ()));
