@@ -38,6 +38,9 @@ static class Game
 	public static string[] Shown (string output, string name) =>
 		output.Split ('\n').Where (l => l.StartsWith (name)).ToArray ();
 
+	/// <summary>The name and "active" or "inactive".</summary>
+	public static string Head (string shownLine) => shownLine.Split (" pos") [0];
+
 	public static string X (string shownLine) => shownLine.Split ("pos (") [1].Split (',') [0];
 
 	public static int Count (string output, string line) => output.Split ('\n').Count (l => l == line);

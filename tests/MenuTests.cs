@@ -87,8 +87,8 @@ public class MenuTests
 		string output = Play ("wait 0.1", "tap palyMethod", "show LevelPanel", "show MenuPanel", "click 1 levelMethod", "click 3 levelMethod",
 			"tap backButton", "tap backButton2", "show LevelPanel", "show MenuPanel", "click 5 busselection_Method");
 		Assert.All (Enumerable.Range (2, 7), i => Assert.True (Object ("LevelLock" + i).activeSelf));
-		Assert.Equal (new[] { "LevelPanel active", "LevelPanel inactive" }, Shown (output, "LevelPanel").Select (l => l.Split (" pos") [0]));
-		Assert.Equal (new[] { "MenuPanel inactive", "MenuPanel active" }, Shown (output, "MenuPanel").Select (l => l.Split (" pos") [0]));
+		Assert.Equal (new[] { "LevelPanel active", "LevelPanel inactive" }, Shown (output, "LevelPanel").Select (Head));
+		Assert.Equal (new[] { "MenuPanel inactive", "MenuPanel active" }, Shown (output, "MenuPanel").Select (Head));
 		Assert.Equal (1, PlayerPrefs.GetInt ("Currentlevel"));
 		Assert.Equal (1, PlayerPrefs.GetInt ("Metrobuss"));
 		Assert.DoesNotContain ("scene 2", output);

@@ -6,8 +6,6 @@ using static Game;
 
 public class TrackTests
 {
-	static string Head (string shownLine) => shownLine.Split (" pos") [0];
-
 	[Fact]
 	public void BriefingShowsTheLevelThenLeavesAndStartsPlay ()
 	{
