@@ -17,8 +17,8 @@ public static class Program
 	/// <summary>Runs the commands in the open scene, until "quit", the game quitting, or their end.</summary>
 	public static void Run (TextReader input)
 	{
-		for (string line; !Engine.quit && (line = input.ReadLine ()) != null && line.Trim () != "quit";)
-			Command (line.Trim ());
+		for (string line; !Engine.quit && (line = input.ReadLine ()?.Trim ()) != null && line != "quit";)
+			Command (line);
 	}
 
 	static void Command (string line)

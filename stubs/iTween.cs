@@ -25,7 +25,7 @@ public class iTween : MonoBehaviour
 
 	Hashtable args;
 	bool scale;
-	float delay, time, elapsed;
+	float delay, time, elapsed, length;
 	Vector3[] points;
 
 	/// <summary>Keys are matched in either case, so "easeType" and "easetype" are one key.</summary>
@@ -59,21 +59,20 @@ public class iTween : MonoBehaviour
 		to.x = Number (args, "x", to.x);
 		to.y = Number (args, "y", to.y);
 		points = args ["path"] as Vector3[] ?? new[] { from, to };
-		time = Number (args, "time", Length () / Number (args, "speed", 1));
+		length = points.Skip (1).Select ((p, i) => (p - points [i]).magnitude).Sum ();
+		time = Number (args, "time", length / Number (args, "speed", 1));
 	}
-
-	float Length () => points.Skip (1).Select ((p, i) => (p - points [i]).magnitude).Sum ();
 
 	Vector3 At (float fraction)
 	{
 		if (fraction >= 1)
 			return points [points.Length - 1];
-		float left = fraction * Length ();
+		float left = fraction * length;
 		for (int i = 1; i < points.Length; i++) {
-			float length = (points [i] - points [i - 1]).magnitude;
-			if (left < length)
-				return points [i - 1] + (points [i] - points [i - 1]) * (left / length);
-			left -= length;
+			float part = (points [i] - points [i - 1]).magnitude;
+			if (left < part)
+				return points [i - 1] + (points [i] - points [i - 1]) * (left / part);
+			left -= part;
 		}
 		return points [points.Length - 1];
 	}
