@@ -555,6 +555,8 @@ public class GameController : MonoBehaviour
         GameObject.Find("Camera").GetComponent<Camera>().enabled = true;
         GameObject.Find("PauseBtn").GetComponent<MeshRenderer>().enabled = true;
         cruiseShip.GetComponent<RCCCarControllerV2>().enabled = true;
+        // The briefing's own 15 s slide-out ends here without okbtn, so the terrain is shown here too.
+        Level_Terrain();
 
         Debug.Log("Disable Dialog");
         switch (GameManager.Instance.i_CurrentLevel)

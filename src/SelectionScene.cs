@@ -36,16 +36,16 @@ public class SelectionScene : MonoBehaviour
 		{
 			locked[6].SetActive(false);
 		}
-		// Two rows of four cards at x = -2, -0.65, 0.65 and 2; speed scales with the first frame's
-		// deltaTime.
-		iTween.MoveTo(GameObject.Find("Level1"),iTween.Hash("x",-2f,"delay",0f,"speed",200*Time.deltaTime,"easetype",iTween.EaseType.linear));
-		iTween.MoveTo(GameObject.Find("Level2"),iTween.Hash("x",-0.65f,"delay",0f,"speed",200*Time.deltaTime,"easetype",iTween.EaseType.linear));
-		iTween.MoveTo(GameObject.Find("Level3"),iTween.Hash("x",0.65f,"delay",0f,"speed",200*Time.deltaTime,"easetype",iTween.EaseType.linear));
-		iTween.MoveTo(GameObject.Find("Level4"),iTween.Hash("x",2f,"delay",0f,"speed",200*Time.deltaTime,"easetype",iTween.EaseType.linear));
-		iTween.MoveTo(GameObject.Find("Level5"),iTween.Hash("x",-2f,"delay",0f,"speed",200*Time.deltaTime,"easetype",iTween.EaseType.linear));
-		iTween.MoveTo(GameObject.Find("Level6"),iTween.Hash("x",-0.65f,"delay",0f,"speed",200*Time.deltaTime,"easetype",iTween.EaseType.linear));
-		iTween.MoveTo(GameObject.Find("Level7"),iTween.Hash("x",0.65f,"delay",0f,"speed",200*Time.deltaTime,"easetype",iTween.EaseType.linear));
-		iTween.MoveTo(GameObject.Find("Level8"),iTween.Hash("x",2f,"delay",0f,"speed",200*Time.deltaTime,"easetype",iTween.EaseType.linear));	
+		// Two rows of four cards at x = -2, -0.65, 0.65 and 2, sliding at a fixed 200/60 units a
+		// second, whatever the frame rate.
+		iTween.MoveTo(GameObject.Find("Level1"),iTween.Hash("x",-2f,"delay",0f,"speed",200/60f,"easetype",iTween.EaseType.linear));
+		iTween.MoveTo(GameObject.Find("Level2"),iTween.Hash("x",-0.65f,"delay",0f,"speed",200/60f,"easetype",iTween.EaseType.linear));
+		iTween.MoveTo(GameObject.Find("Level3"),iTween.Hash("x",0.65f,"delay",0f,"speed",200/60f,"easetype",iTween.EaseType.linear));
+		iTween.MoveTo(GameObject.Find("Level4"),iTween.Hash("x",2f,"delay",0f,"speed",200/60f,"easetype",iTween.EaseType.linear));
+		iTween.MoveTo(GameObject.Find("Level5"),iTween.Hash("x",-2f,"delay",0f,"speed",200/60f,"easetype",iTween.EaseType.linear));
+		iTween.MoveTo(GameObject.Find("Level6"),iTween.Hash("x",-0.65f,"delay",0f,"speed",200/60f,"easetype",iTween.EaseType.linear));
+		iTween.MoveTo(GameObject.Find("Level7"),iTween.Hash("x",0.65f,"delay",0f,"speed",200/60f,"easetype",iTween.EaseType.linear));
+		iTween.MoveTo(GameObject.Find("Level8"),iTween.Hash("x",2f,"delay",0f,"speed",200/60f,"easetype",iTween.EaseType.linear));	
 		// An interstitial is requested every time this screen starts.
 		AdsHandler.Instance.ShowAdmobInterstitial();
 

@@ -21,6 +21,9 @@ public class TrackTests
 		Assert.True (Object ("MotorBoat").GetComponent<ArrowHandler> ().enabled);
 		Assert.True (GameManager.Instance.b_IsTimeEnable);
 		Assert.Equal ((1f, 59f), (GameManager.Instance.f_Munites, GameManager.Instance.f_Seconds));
+
+		output = Play ("tap CareerModeUp", "tap LoadNextlevel 1", "wait 16", "show Terrain1");
+		Assert.Contains ("Terrain1 active", output);
 	}
 
 	[Fact]
@@ -117,7 +120,7 @@ public class TrackTests
 		Assert.Contains ("TimerBg inactive", output);
 		Assert.Contains ("CurrentMission active pos (15, 0, 38.97)", output);
 		Assert.Contains ("RCCCarControllerV2 on", Shown (output, "MotorBoat").Last ());
-		Assert.Equal (1f, Time.timeScale);
+		Assert.Equal ((1f, false), (Time.timeScale, AudioListener.pause));
 		Assert.Contains ("Boat3 active pos (6, 0, 4)", output);
 	}
 
