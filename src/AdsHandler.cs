@@ -120,10 +120,6 @@ public class AdsHandler
 
 	public void ShowUnityAd ()
 	{
-		string lcUnityId = null;
-		#if UNITY_ANDROID
-		lcUnityId=lcAndroidUnityAds;
-		#endif
 		if (Advertisement.IsReady ()) {
 			Advertisement.Show ();
 		} else {
